@@ -1,0 +1,54 @@
+using UnityEngine;
+using System;
+using System.Text;
+using System.Net.Sockets;
+using System.Net;
+
+public class UDPHandheldListener {
+	private UdpClient _client;
+	private int _port;
+	public HandheldMessage Message;
+	private bool _receiving;
+
+	public UDPHandheldListener(int port) {
+		_receiving = false;
+		Message = new HandheldMessage();
+		_port = port;
+		// Binds every local interface on the port; throws here if the port is already in use.
+		_client = new UdpClient(new IPEndPoint(IPAddress.Any, port));
+
+		Debug.Log("[UDPHandheldListener] Listening at port " + port);
+
+		try {
+			_client.BeginReceive(new AsyncCallback(recv), null);
+		} catch(Exception e) {
+			Console.WriteLine(e.Message);
+		}
+	}
+
+	public bool Receiving
+	{
+		get
+		{
+			return _receiving;
+		}
+	}
+
+	/// <summary>
+	/// Runs on a thread-pool thread, so Message is written concurrently with whoever reads it.
+	/// </summary>
+	public void recv(IAsyncResult res) {
+		IPEndPoint ipIn = new IPEndPoint(IPAddress.Any, _port);
+		byte[] received = _client.EndReceive(res, ref ipIn);
+
+		// Set after the first datagram and never reset.
+		_receiving = true;
+
+		//Process codes
+		Message.Update(Encoding.UTF8.GetString(received));
+		
+		// Receiving must be rearmed after each datagram or listening stops; an exception above
+		// skips this and ends it.
+		_client.BeginReceive(new AsyncCallback(recv), null);
+	}
+}
