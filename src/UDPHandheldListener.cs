@@ -41,11 +41,11 @@ public class UDPHandheldListener {
 		IPEndPoint ipIn = new IPEndPoint(IPAddress.Any, _port);
 		byte[] received = _client.EndReceive(res, ref ipIn);
 
-		// Set after the first datagram and never reset.
-		_receiving = true;
-
 		//Process codes
 		Message.Update(Encoding.UTF8.GetString(received));
+
+		// Set once the first datagram is processed, and never reset.
+		_receiving = true;
 		
 		// Receiving must be rearmed after each datagram or listening stops; an exception above
 		// skips this and ends it.
