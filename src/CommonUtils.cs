@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 public static class CommonUtils
 {
@@ -16,11 +17,9 @@ public static class CommonUtils
 		{
 			throw new Exception("You received a stupid surface");
 		}
-		// Parsed with the current culture, unlike the invariant parsing in Body, so decimal
-		// separators depend on system locale.
-		result.x = float.Parse(message[0]);
-		result.y = float.Parse(message[1]);
-		result.z = float.Parse(message[2]);
+		result.x = float.Parse(message[0], CultureInfo.InvariantCulture);
+		result.y = float.Parse(message[1], CultureInfo.InvariantCulture);
+		result.z = float.Parse(message[2], CultureInfo.InvariantCulture);
 		return result;
 	}
 

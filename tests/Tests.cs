@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -124,6 +125,17 @@ public class Tests
     {
         Assert.Equal(new Vector3(1, 2, 3), CommonUtils.networkStringToVector3("1:2:3", MessageSeparators.L3));
         Assert.ThrowsAny<Exception>(() => CommonUtils.networkStringToVector3("1:2", MessageSeparators.L3));
+
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(new Vector3(1.5f, 2, 3), CommonUtils.networkStringToVector3("1.5:2:3", MessageSeparators.L3));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
