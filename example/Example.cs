@@ -13,11 +13,12 @@ public static class Example
     public static void Main(string[] args)
     {
         // The handheld device's part: one message sent to the listener on this machine.
-        var listener = new UDPHandheldListener(int.Parse(args[0]));
+        var port = int.Parse(args[0]);
+        var listener = new UDPHandheldListener(port);
         using (var device = new UdpClient())
         {
             var bytes = Encoding.UTF8.GetBytes(args[1]);
-            device.Send(bytes, bytes.Length, "127.0.0.1", int.Parse(args[0]));
+            device.Send(bytes, bytes.Length, "127.0.0.1", port);
         }
         for (int i = 0; i < 300 && !listener.Receiving; i++)
         {
@@ -33,7 +34,7 @@ public static class Example
         foreach (var joint in human.body.Joints)
         {
             Console.WriteLine("  " + joint.Key + " " + joint.Value);
-            writer.addLine(joint.Key + "=" + joint.Value.x + ":" + joint.Value.y + ":" + joint.Value.z);
+            writer.addLine(joint.Key.ToString() + MessageSeparators.SET + joint.Value.x + MessageSeparators.L3 + joint.Value.y + MessageSeparators.L3 + joint.Value.z);
         }
         bool saved;
         writer.tryFlush(args[3], out saved);
