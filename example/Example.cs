@@ -26,6 +26,7 @@ public static class Example
         }
         var message = listener.Message;
         Console.WriteLine("Receiving " + listener.Receiving + ": hand " + message.Hand + ", click " + message.Click + ", reset " + message.Reset + ", attitude " + message.Attitude);
+        listener.Close();
 
         var human = new Human();
         human.Update(new Body(args[2]));

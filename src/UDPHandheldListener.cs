@@ -35,20 +35,31 @@ public class UDPHandheldListener {
 	}
 
 	/// <summary>
+	/// Closes the socket, so that the port can be bound again; nothing is received after this.
+	/// </summary>
+	public void Close() {
+		_client.Close();
+	}
+
+	/// <summary>
 	/// Runs on a thread-pool thread, so Message is written concurrently with whoever reads it.
 	/// </summary>
 	public void recv(IAsyncResult res) {
-		IPEndPoint ipIn = new IPEndPoint(IPAddress.Any, _port);
-		byte[] received = _client.EndReceive(res, ref ipIn);
+		try {
+			IPEndPoint ipIn = new IPEndPoint(IPAddress.Any, _port);
+			byte[] received = _client.EndReceive(res, ref ipIn);
 
-		//Process codes
-		Message.Update(Encoding.UTF8.GetString(received));
+			//Process codes
+			Message.Update(Encoding.UTF8.GetString(received));
 
-		// Set once the first datagram is processed, and never reset.
-		_receiving = true;
+			// Set once the first datagram is processed, and never reset.
+			_receiving = true;
 		
-		// Receiving must be rearmed after each datagram or listening stops; an exception above
-		// skips this and ends it.
-		_client.BeginReceive(new AsyncCallback(recv), null);
+			// Receiving must be rearmed after each datagram or listening stops; an exception above
+			// skips this and ends it.
+			_client.BeginReceive(new AsyncCallback(recv), null);
+		} catch(ObjectDisposedException) {
+			// Close was called, so the pending receive ends and listening with it.
+		}
 	}
 }

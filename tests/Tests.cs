@@ -82,6 +82,9 @@ public class Tests
             waitFor(() => listener.Message.Hand == HandType.Left);
             Assert.Equal(HandType.Left, listener.Message.Hand);
         }
+        // A listener made again on the same port, e.g. on a scene reload, binds once the old one is closed.
+        listener.Close();
+        new UDPHandheldListener(port).Close();
     }
 
     private static void send(UdpClient sender, int port, string text)
