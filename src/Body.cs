@@ -78,7 +78,7 @@ public class Body
     private static Vector3 _convertBodyJointStringToVector3(string strJoint)
     {
         // Commas become dots before parsing, so "1,5:2:3" gives (1.5, 2, 3).
-        string[] jointPositionStrings = strJoint.Split(':');
+        string[] jointPositionStrings = strJoint.Split(MessageSeparators.L3);
         return new Vector3(
             float.Parse(jointPositionStrings[0].Replace(',', '.'), CultureInfo.InvariantCulture),
             float.Parse(jointPositionStrings[1].Replace(',', '.'), CultureInfo.InvariantCulture),
