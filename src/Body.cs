@@ -25,7 +25,7 @@ public class Body
 
         // Pairs are separated by '/', each as name=value; a pair without exactly one '=' is
         // skipped.
-        var messages = new List<string>(pdu.Split(MessageSeparators.L2));
+        var messages = pdu.Split(MessageSeparators.L2);
 
         // Process each message.
         foreach (var message in messages)
@@ -47,7 +47,7 @@ public class Body
                 {
                     // A joint value is "x:y:z"; fewer than three parts or a bad number throws and
                     // aborts the whole body.
-                    this._joints[(BodyJointType)System.Enum.Parse(typeof(BodyJointType), subset[0])] = _convertBodyJointStringToVector3(subset[1]);
+                    _joints[(BodyJointType)System.Enum.Parse(typeof(BodyJointType), subset[0])] = _convertBodyJointStringToVector3(subset[1]);
                 }
             }
         }
